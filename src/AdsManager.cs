@@ -65,6 +65,7 @@ public class AdsManager : MonoBehaviour
             _instance = this;
             DontDestroyOnLoad(gameObject);
 
+            Initialize_Admob();
             rewardBasedVideo = RewardBasedVideoAd.Instance;
             RequestRewardBasedVideo();
             RewardedVideoDelegates();
@@ -77,7 +78,6 @@ public class AdsManager : MonoBehaviour
     void Start()
     {
         RequestInterstitial_Admob();
-        interstitial.OnAdClosed += HandleInterstialAdClosed;
         
     }
 
@@ -105,6 +105,7 @@ public class AdsManager : MonoBehaviour
 #endif
 
         interstitial = new InterstitialAd(adUnitId);
+        interstitial.OnAdClosed += HandleInterstialAdClosed;
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
@@ -168,6 +169,11 @@ public class AdsManager : MonoBehaviour
 #endif
 
         bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
+        bannerView.OnAdLoaded += HandleOnAdLoaded;
+        bannerView.OnAdFailedToLoad += HandleOnAdFailedToLoad;
+        bannerView.OnAdOpening += HandleOnAdOpened;
+        bannerView.OnAdClosed += HandleOnAdClosed;
+        bannerView.OnAdLeavingApplication += HandleOnAdLeavingApplication;
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();

@@ -106,6 +106,7 @@ public class Bird : MonoBehaviour {
 	void OnTriggerExit(Collider other)
 	{
 		if (other.gameObject.tag.Equals ("Goal")) {
+			GameController.instance.goalScore = false;
 		}
 	}
 

@@ -559,6 +559,7 @@ public class GameManager : MonoBehaviour
             GameController.instance.rainbowAppearence = 0;
             randRainbow = UnityEngine.Random.Range(4, 7);
             GameController.instance.isRainbowVisile = true;
+            GameController.instance.rainbowCollided = false;
         }
     }
 
@@ -2340,17 +2341,20 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void OnHomeButtonClicked()
     {
+        GameController.instance.revive_Score = 0;
         Time.timeScale = 1;
         SceneManager.LoadScene("MainMenu");
         GamePlaySoundManager.instance.stopGameSound();
     }
 
     /// <summary>
-    /// Reloading GamePlay runs Awake again, which resets the counters shown here. Time.timeScale is
-    /// not reset, so this relies on being called while unpaused.
+    /// Reloading GamePlay runs Awake again, which resets the counters shown here. Time scale is
+    /// restored, because the pause panel's 0 would otherwise freeze the new run.
     /// </summary>
     public void OnReplayButtonClicked()
     {
+        GameController.instance.revive_Score = 0;
+        Time.timeScale = 1;
         GamePlaySoundManager.instance.stopGameSound();
         UnityEngine.SceneManagement.SceneManager.LoadScene("GamePlay");
     }
