@@ -87,9 +87,8 @@ public class GamePlayTests : GameTest
         Play(3);
         Run("enter RecolourZone cone_top2/band0");
         GameObject cone = Find("cone_top2");
-        int combination = int.Parse(cone.tag.Substring(6));
-        Assert.Equal("cone" + combination, cone.GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal(RuleTests.Combinations[combination].IndexOf(RuleTests.Colours[2]), OpenBand(cone));
+        Assert.Equal("cone" + cone.tag.Substring(6), cone.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal(ColourBand(cone, 3), OpenBand(cone));
 
         int goals = 0;
         while (!GameController.instance.isRainbowVisile)
@@ -125,8 +124,7 @@ public class GamePlayTests : GameTest
             Assert.True(int.Parse(Text("ScoreText")) > score);
             Assert.True(Find("cone_top2").activeSelf);
             Assert.False(Find("rainbow5").activeInHierarchy);
-            GameObject cone = Find("cone_top2");
-            Assert.Equal(RuleTests.Combinations[int.Parse(cone.tag.Substring(6))].IndexOf(RuleTests.Colours[now - 1]), OpenBand(cone));
+            Assert.Equal(ColourBand(Find("cone_top2"), now), OpenBand(Find("cone_top2")));
         }
     }
 

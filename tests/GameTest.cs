@@ -105,6 +105,15 @@ public abstract class GameTest : IDisposable
         Assert.Equal("GameOver", Engine.ActiveScene);
     }
 
+    // The bands of each colour combination "spriteK", children 0 to 2: Blue, Red or Green.
+    static readonly string[] Combinations = { "BRG", "BGR", "RBG", "RGB", "GRB", "GBR" };
+
+    // The band of the cone's combination that has the character's colour: 1 red, 2 blue, 3 green.
+    protected static int ColourBand(GameObject cone, int character)
+    {
+        return Combinations[int.Parse(cone.tag.Substring(6))].IndexOf("RBG"[character - 1]);
+    }
+
     // The band whose collider is off, of the three.
     protected static int OpenBand(GameObject cone)
     {

@@ -7,12 +7,6 @@ using Xunit;
 // The rules that the jobs rest on.
 public class RuleTests : GameTest
 {
-    // The bands of each colour combination, children 0 to 2: Blue, Red or Green.
-    public static readonly string[] Combinations = { "BRG", "BGR", "RBG", "RGB", "GRB", "GBR" };
-
-    // The band that each character passes: 1 red, 2 blue, 3 green.
-    public const string Colours = "RBG";
-
     static void CloseAll(GameObject cone)
     {
         for (int i = 0; i < 3; i++)
@@ -36,15 +30,14 @@ public class RuleTests : GameTest
                 gm.SetBottomConeSpriteRandomly2();
                 foreach (GameObject cone in new[] { Find("cone_top3"), Find("cone_bottom2") })
                 {
-                    int band = Combinations[int.Parse(cone.tag.Substring(6))].IndexOf(Colours[n - 1]);
-                    Assert.Equal(band, OpenBand(cone));
+                    Assert.Equal(ColourBand(cone, n), OpenBand(cone));
                     CloseAll(cone);
                     seen.Add(cone.tag);
                 }
                 gm.changeColliderAfterRainbow(6);
                 gm.changeColliderAfterRainbow(2);
-                Assert.Equal(Combinations[int.Parse(Find("cone_top3").tag.Substring(6))].IndexOf(Colours[n - 1]), OpenBand(Find("cone_top3")));
-                Assert.Equal(Combinations[int.Parse(Find("cone_bottom2").tag.Substring(6))].IndexOf(Colours[n - 1]), OpenBand(Find("cone_bottom2")));
+                Assert.Equal(ColourBand(Find("cone_top3"), n), OpenBand(Find("cone_top3")));
+                Assert.Equal(ColourBand(Find("cone_bottom2"), n), OpenBand(Find("cone_bottom2")));
             }
             Assert.Equal(6, seen.Count);
         }
