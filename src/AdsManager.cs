@@ -231,6 +231,7 @@ public class AdsManager : MonoBehaviour
         }
         else
         {
+            interstitial.Destroy();
             RequestInterstitial_Admob();
         }
         }

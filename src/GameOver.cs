@@ -57,10 +57,12 @@ public class GameOver : MonoBehaviour
         rewardedGoldText.text = tempGold.ToString();
        
         // isGameReset is 1 after Replay or the menu Play button. Any other value, including 0
-        // after a revive, skips the scoop panel, opens the end screen and credits gold right away.
+        // after a revive, skips the scoop panel and its colliders, opens the end screen and credits
+        // gold right away.
         if (PlayerPrefs.GetInt ("isGameReset") != 1) {
             endScreenGUI.GetComponent<RectTransform> ().localPosition = Vector3.zero;
             scoopGUI.gameObject.SetActive (false);
+            colliders.SetActive (false);
             GetRewardeGold ();
         }
 

@@ -27,6 +27,7 @@ public class GameOverTests : GameTest
         Assert.Equal("3", Text("Score"));
         Assert.False(Find("ScoopPanel").activeSelf);
         Assert.Equal(0f, Find("EndScreen").transform.localPosition.x);
+        Assert.False(Find("Colliders").activeSelf);
         Run("wait 2.1");
         Assert.Equal(3, Gold);
         Assert.Equal("3", Text("Gold"));
