@@ -38,7 +38,7 @@ public class Bird : MonoBehaviour {
 		// stopped; otherwise the cone speed is reset to 10.
 		if (GameController.instance.reviveGamePlay) {
 			score = GameController.instance.revive_Score;
-			score_Text.GetComponent<Text> ().text = score.ToString ();
+			score_Text.text = score.ToString ();
 		} 
 		else {
 			GameController.instance.reviveGamePlay = false;
@@ -54,7 +54,7 @@ public class Bird : MonoBehaviour {
 			if (transform.position.y < 1.8f && !GameManager.instance.end && !GameController.instance.gamePaused) {
 				// Velocity is zeroed first so every hop gives the same upward speed, whether the
 				// character was falling or rising.
-				GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 0);
+				GetComponent<Rigidbody> ().velocity = Vector3.zero;
 				GetComponent<Rigidbody> ().AddForce (0f, jumpForce, 0f, ForceMode.VelocityChange);
 				GetComponent<AudioSource> ().Play ();
 			}
@@ -84,7 +84,7 @@ public class Bird : MonoBehaviour {
 			Debug.Log("KT: goal hit");
 			// The cone is named two parents up from the goal collider, so the goal has to stay
 			// nested at that depth.
-			GameManager.instance.AddScore(other.transform.parent.transform.parent.name);
+			GameManager.instance.AddScore(other.transform.parent.parent.name);
 		} 
 		else if (other.tag == "rainbow" && !GameController.instance.rainbowCollided) {
 			GameController.instance.rainbowCollided = true;
@@ -146,14 +146,14 @@ public class Bird : MonoBehaviour {
 				SetCurrentPlayerSprite();
 				// The first child has to carry the tk2dSpriteAnimator, with a clip named after the
 				// player.
-				gameObject.transform.GetChild(0).transform.gameObject.GetComponent<tk2dSpriteAnimator>().Play("Player2");
+				transform.GetChild(0).GetComponent<tk2dSpriteAnimator>().Play("Player2");
 			}
 			else if (random == 1)
 			{
 				PlayerPrefs.SetInt("selectedPlayer", 3);
 				PlayerPrefs.Save();
 				SetCurrentPlayerSprite();
-				gameObject.transform.GetChild(0).transform.gameObject.GetComponent<tk2dSpriteAnimator>().Play("Player3");
+				transform.GetChild(0).GetComponent<tk2dSpriteAnimator>().Play("Player3");
 			}
 		}
 
@@ -164,14 +164,14 @@ public class Bird : MonoBehaviour {
 				PlayerPrefs.SetInt("selectedPlayer", 3);
 				PlayerPrefs.Save();
 				SetCurrentPlayerSprite();
-				gameObject.transform.GetChild(0).transform.gameObject.GetComponent<tk2dSpriteAnimator>().Play("Player3");
+				transform.GetChild(0).GetComponent<tk2dSpriteAnimator>().Play("Player3");
 			}
 			else if (random == 1)
 			{
 				PlayerPrefs.SetInt("selectedPlayer", 1);
 				PlayerPrefs.Save();
 				SetCurrentPlayerSprite();
-				gameObject.transform.GetChild(0).transform.gameObject.GetComponent<tk2dSpriteAnimator>().Play("Player1");
+				transform.GetChild(0).GetComponent<tk2dSpriteAnimator>().Play("Player1");
 			}
 		}
 
@@ -182,14 +182,14 @@ public class Bird : MonoBehaviour {
 				PlayerPrefs.SetInt("selectedPlayer", 2);
 				PlayerPrefs.Save();
 				SetCurrentPlayerSprite();
-				gameObject.transform.GetChild(0).transform.gameObject.GetComponent<tk2dSpriteAnimator>().Play("Player2");
+				transform.GetChild(0).GetComponent<tk2dSpriteAnimator>().Play("Player2");
 			}
 			else if (random == 1)
 			{
 				PlayerPrefs.SetInt("selectedPlayer", 1);
 				PlayerPrefs.Save();
 				SetCurrentPlayerSprite();
-				gameObject.transform.GetChild(0).transform.gameObject.GetComponent<tk2dSpriteAnimator>().Play("Player1");
+				transform.GetChild(0).GetComponent<tk2dSpriteAnimator>().Play("Player1");
 			}
 		}
 	}

@@ -314,7 +314,7 @@ public class GameManager : MonoBehaviour
         // there are fewer.
         for (int i = 0; i < 3; i++)
         {
-            TopConeColliders.Add(topCone.transform.GetChild(i).transform.gameObject);
+            TopConeColliders.Add(topCone.transform.GetChild(i).gameObject);
         }
     }
 
@@ -337,7 +337,7 @@ public class GameManager : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            BottomConeColliders.Add(bottomCone.transform.GetChild(i).transform.gameObject);
+            BottomConeColliders.Add(bottomCone.transform.GetChild(i).gameObject);
         }
     }
 
@@ -414,10 +414,10 @@ public class GameManager : MonoBehaviour
             return;
 
         end = true;
-        AudioSource.PlayClipAtPoint(death, new Vector3(0, 0, 0));
+        AudioSource.PlayClipAtPoint(death, Vector3.zero);
         // Stops the spin so the cakes freeze during the 1 s delay before the GameOver scene loads.
-        iTween.Stop(cakeTop.gameObject);
-        iTween.Stop(cakeBottom.gameObject);
+        iTween.Stop(cakeTop);
+        iTween.Stop(cakeBottom);
         isCounting = false;
         Invoke("LoadNextScene", 1f);
 
@@ -448,9 +448,8 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void OnAddScoreToLeaderBorad(long score)
     {
-        string leaderboardID = string.Empty;
         // The Android ID is used on every platform.
-        leaderboardID = leaderboardAndroid;
+        string leaderboardID = leaderboardAndroid;
 
         if (Social.localUser.authenticated)
         {
@@ -489,16 +488,15 @@ public class GameManager : MonoBehaviour
         CheckRainbowIceCreamAppearence();
         IncreaseCakeRotatingSpeed();
 
-        // score_Text is already a Text, so GetComponent returns the same component.
-        score_Text.GetComponent<Text>().text = GameController.instance.revive_Score.ToString();
+        score_Text.text = GameController.instance.revive_Score.ToString();
         AudioSource.PlayClipAtPoint(goal, Vector3.zero);
 
         // On the very first goal, reveals bottom cone 3 and top cone 0, which start hidden. Needs
         // bottomConesList to hold at least four entries.
         if (gameplaystarted == true)
         {
-            bottomConesList[3].gameObject.SetActive(true);
-            topConesList[0].gameObject.SetActive(true);
+            bottomConesList[3].SetActive(true);
+            topConesList[0].SetActive(true);
             gameplaystarted = false;
         }
     }
@@ -511,7 +509,7 @@ public class GameManager : MonoBehaviour
     {
         GameController.instance.revive_Score += 1;
         IncreaseCakeRotatingSpeed();
-        score_Text.GetComponent<Text>().text = GameController.instance.revive_Score.ToString();
+        score_Text.text = GameController.instance.revive_Score.ToString();
         AudioSource.PlayClipAtPoint(goal, Vector3.zero);
     }
 
@@ -568,26 +566,26 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void SetActiveTopRainbow1()
     {
-        topConesList[0].gameObject.SetActive(false);
-        topRainbowList[0].gameObject.SetActive(true);
+        topConesList[0].SetActive(false);
+        topRainbowList[0].SetActive(true);
     }
 
     public void SetActiveTopRainbow2()
     {
-        topConesList[1].gameObject.SetActive(false);
-        topRainbowList[1].gameObject.SetActive(true);
+        topConesList[1].SetActive(false);
+        topRainbowList[1].SetActive(true);
     }
 
     public void SetActiveTopRainbow3()
     {
-        topConesList[2].gameObject.SetActive(false);
-        topRainbowList[2].gameObject.SetActive(true);
+        topConesList[2].SetActive(false);
+        topRainbowList[2].SetActive(true);
     }
 
     public void SetActiveTopRainbow4()
     {
-        topConesList[3].gameObject.SetActive(false);
-        topRainbowList[3].gameObject.SetActive(true);
+        topConesList[3].SetActive(false);
+        topRainbowList[3].SetActive(true);
     }
 
     /// <summary>
@@ -595,26 +593,26 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void SetActiveBottomRainbow1()
     {
-        bottomConesList[0].gameObject.SetActive(false);
-        bottomRainbowList[0].gameObject.SetActive(true);
+        bottomConesList[0].SetActive(false);
+        bottomRainbowList[0].SetActive(true);
     }
 
     public void SetActiveBottomRainbow2()
     {
-        bottomConesList[1].gameObject.SetActive(false);
-        bottomRainbowList[1].gameObject.SetActive(true);
+        bottomConesList[1].SetActive(false);
+        bottomRainbowList[1].SetActive(true);
     }
 
     public void SetActiveBottomRainbow3()
     {
-        bottomConesList[2].gameObject.SetActive(false);
-        bottomRainbowList[2].gameObject.SetActive(true);
+        bottomConesList[2].SetActive(false);
+        bottomRainbowList[2].SetActive(true);
     }
 
     public void SetActiveBottomRainbow4()
     {
-        bottomConesList[3].gameObject.SetActive(false);
-        bottomRainbowList[3].gameObject.SetActive(true);
+        bottomConesList[3].SetActive(false);
+        bottomRainbowList[3].SetActive(true);
     }
 
     public void DeActiveRainbows()
@@ -626,14 +624,14 @@ public class GameManager : MonoBehaviour
     {
         for (int i = 0; i < topConesList.Count; i++)
         {
-            topConesList[i].gameObject.SetActive(true);
-            topRainbowList[i].gameObject.SetActive(false);
+            topConesList[i].SetActive(true);
+            topRainbowList[i].SetActive(false);
         }
 
         for (int i = 0; i < bottomConesList.Count; i++)
         {
-            bottomConesList[i].gameObject.SetActive(true);
-            bottomRainbowList[i].gameObject.SetActive(false);
+            bottomConesList[i].SetActive(true);
+            bottomRainbowList[i].SetActive(false);
         }
     }
 
@@ -695,7 +693,7 @@ public class GameManager : MonoBehaviour
                 case Players.player1:
                     // The tag must be one of "sprite0" to "sprite5". Any other tag leaves the
                     // colliders unchanged.
-                    switch (topConesList[index - 1].gameObject.tag)
+                    switch (topConesList[index - 1].tag)
                     {
                         case "sprite0":
                             // An enabled box blocks the character and the disabled child is the
@@ -738,7 +736,7 @@ public class GameManager : MonoBehaviour
                     break;
 
                 case Players.player2:
-                    switch (topConesList[index - 1].gameObject.tag)
+                    switch (topConesList[index - 1].tag)
                     {
                         case "sprite0":
                             topConesList[index - 1].transform.GetChild(0).GetComponent<BoxCollider>().enabled = false;
@@ -779,7 +777,7 @@ public class GameManager : MonoBehaviour
                     break;
 
                 case Players.player3:
-                    switch (topConesList[index - 1].gameObject.tag)
+                    switch (topConesList[index - 1].tag)
                     {
                         case "sprite0":
                             topConesList[index - 1].transform.GetChild(0).GetComponent<BoxCollider>().enabled = true;
@@ -827,7 +825,7 @@ public class GameManager : MonoBehaviour
             switch (currentPlayer)
             {
                 case Players.player1:
-                    switch (bottomConesList[index - 1].gameObject.tag)
+                    switch (bottomConesList[index - 1].tag)
                     {
                         case "sprite0":
                             bottomConesList[index - 1].transform.GetChild(0).GetComponent<BoxCollider>().enabled = true;
@@ -868,7 +866,7 @@ public class GameManager : MonoBehaviour
                     break;
 
                 case Players.player2:
-                    switch (bottomConesList[index - 1].gameObject.tag)
+                    switch (bottomConesList[index - 1].tag)
                     {
                         case "sprite0":
                             bottomConesList[index - 1].transform.GetChild(0).GetComponent<BoxCollider>().enabled = false;
@@ -909,7 +907,7 @@ public class GameManager : MonoBehaviour
                     break;
 
                 case Players.player3:
-                    switch (bottomConesList[index - 1].gameObject.tag)
+                    switch (bottomConesList[index - 1].tag)
                     {
                         case "sprite0":
                             bottomConesList[index - 1].transform.GetChild(0).GetComponent<BoxCollider>().enabled = true;
@@ -966,7 +964,7 @@ public class GameManager : MonoBehaviour
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
             // The tag must exist in the project's Tag Manager. Assigning an undefined tag raises
             // an error.
-            topConesList[0].gameObject.tag = currentConeSprite.ToString();
+            topConesList[0].tag = currentConeSprite.ToString();
 
             // For player1, combinations 0 and 4 open child 1, 1 and 5 open child 2, and 2 and 3
             // open child 0.
@@ -1128,7 +1126,7 @@ public class GameManager : MonoBehaviour
         {
             topConesList[1].GetComponent<SpriteRenderer>().sprite = coneSprites[randomlySelectedSprite];
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
-            topConesList[1].gameObject.tag = currentConeSprite.ToString();
+            topConesList[1].tag = currentConeSprite.ToString();
 
             switch (currentPlayer)
             {
@@ -1286,7 +1284,7 @@ public class GameManager : MonoBehaviour
         {
             topConesList[2].GetComponent<SpriteRenderer>().sprite = coneSprites[randomlySelectedSprite];
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
-            topConesList[2].gameObject.tag = currentConeSprite.ToString();
+            topConesList[2].tag = currentConeSprite.ToString();
 
             switch (currentPlayer)
             {
@@ -1442,7 +1440,7 @@ public class GameManager : MonoBehaviour
         {
             topConesList[3].GetComponent<SpriteRenderer>().sprite = coneSprites[randomlySelectedSprite];
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
-            topConesList[3].gameObject.tag = currentConeSprite.ToString();
+            topConesList[3].tag = currentConeSprite.ToString();
 
             switch (currentPlayer)
             {
@@ -1625,7 +1623,7 @@ public class GameManager : MonoBehaviour
         {
             bottomConesList[0].GetComponent<SpriteRenderer>().sprite = coneSprites[randomlySelectedSprite];
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
-            bottomConesList[0].gameObject.tag = currentConeSprite.ToString();
+            bottomConesList[0].tag = currentConeSprite.ToString();
 
             switch (currentPlayer)
             {
@@ -1782,7 +1780,7 @@ public class GameManager : MonoBehaviour
         {
             bottomConesList[1].GetComponent<SpriteRenderer>().sprite = coneSprites[randomlySelectedSprite];
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
-            bottomConesList[1].gameObject.tag = currentConeSprite.ToString();
+            bottomConesList[1].tag = currentConeSprite.ToString();
 
             switch (currentPlayer)
             {
@@ -1940,7 +1938,7 @@ public class GameManager : MonoBehaviour
         {
             bottomConesList[2].GetComponent<SpriteRenderer>().sprite = coneSprites[randomlySelectedSprite];
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
-            bottomConesList[2].gameObject.tag = currentConeSprite.ToString();
+            bottomConesList[2].tag = currentConeSprite.ToString();
 
             switch (currentPlayer)
             {
@@ -2097,7 +2095,7 @@ public class GameManager : MonoBehaviour
         {
             bottomConesList[3].GetComponent<SpriteRenderer>().sprite = coneSprites[randomlySelectedSprite];
             currentConeSprite = (ConeSprites_TotalCombinations)randomlySelectedSprite;
-            bottomConesList[3].gameObject.tag = currentConeSprite.ToString();
+            bottomConesList[3].tag = currentConeSprite.ToString();
 
             switch (currentPlayer)
             {
@@ -2278,13 +2276,13 @@ public class GameManager : MonoBehaviour
     {
         if (GameController.isMute == false)
         {
-            SoundButtonOn.gameObject.SetActive(true);
-            SoundButtonOff.gameObject.SetActive(false);
+            SoundButtonOn.SetActive(true);
+            SoundButtonOff.SetActive(false);
         }
         else
         {
-            SoundButtonOff.gameObject.SetActive(true);
-            SoundButtonOn.gameObject.SetActive(false);
+            SoundButtonOff.SetActive(true);
+            SoundButtonOn.SetActive(false);
         }
     }
     /// <summary>
@@ -2296,8 +2294,8 @@ public class GameManager : MonoBehaviour
         pauseGUI.SetActive(true);
 
         GameController.instance.gamePaused = true;
-        iTween.Stop(cakeTop.gameObject);
-        iTween.Stop(cakeBottom.gameObject);
+        iTween.Stop(cakeTop);
+        iTween.Stop(cakeBottom);
 
         pause_Score.text = GameController.instance.revive_Score.ToString();
         int pause_Best_Score = PlayerPrefs.GetInt("HighScore");
@@ -2356,7 +2354,7 @@ public class GameManager : MonoBehaviour
         GameController.instance.revive_Score = 0;
         Time.timeScale = 1;
         GamePlaySoundManager.instance.stopGameSound();
-        UnityEngine.SceneManagement.SceneManager.LoadScene("GamePlay");
+        SceneManager.LoadScene("GamePlay");
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ public class GameOver : MonoBehaviour
         // gold right away.
         if (PlayerPrefs.GetInt ("isGameReset") != 1) {
             endScreenGUI.GetComponent<RectTransform> ().localPosition = Vector3.zero;
-            scoopGUI.gameObject.SetActive (false);
+            scoopGUI.SetActive (false);
             colliders.SetActive (false);
             GetRewardeGold ();
         }

@@ -13,7 +13,7 @@ public class RainbowCollider : MonoBehaviour {
         {
             // The parent's name chooses the top or bottom cake. Any name other than "topRainbow"
             // is treated as a bottom rainbow.
-            if (transform.parent.transform.name == "topRainbow")
+            if (transform.parent.name == "topRainbow")
             {
                 // The parent tag must be a number. Tags 4 to 7 map to slots 1 to 4. A tag that is
                 // not an integer makes int.Parse throw an exception, and other numbers do nothing.

@@ -75,11 +75,6 @@ namespace UnityEngine
             }
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeSelf { get; private set; } = true;
 
         public bool activeInHierarchy
