@@ -14,7 +14,7 @@ public class GameManager : MonoBehaviour
 {
     /// <summary>
     /// Set in Awake with no duplicate check, so the most recently awakened instance wins. Other
-    /// scripts reach this class through GameController.instance.gm rather than this field.
+    /// scripts reach this class through this field or through GameController.instance.gm.
     /// </summary>
     public static GameManager instance = null;
 
@@ -276,7 +276,7 @@ public class GameManager : MonoBehaviour
         {
             // The gravity call after the spin means the character starts falling only once the
             // cakes move.
-            RotateBottomCake(GameController.instance.cakeRotatingSpeed);
+            RotateCakes(GameController.instance.cakeRotatingSpeed);
             SetCurrentPlayerRigidbody(true);
 
             ready = false;
@@ -371,7 +371,7 @@ public class GameManager : MonoBehaviour
     /// Spins the two cakes in opposite directions, looping 360 degrees at the given speed. Calling
     /// it again adds a new iTween without stopping the running one.
     /// </summary>
-    void RotateBottomCake(float speed)
+    void RotateCakes(float speed)
     {
         // With "speed", iTween sets the duration from the rotation amount, so a larger value turns
         // faster.
@@ -531,7 +531,7 @@ public class GameManager : MonoBehaviour
                 GameController.instance.cakeRotatingSpeed = GameController.instance.cakeRotatingSpeed + (CakeRotatingSpeedIncrease);
             }
             // Adds a new iTween on each cake without stopping the one already running.
-            RotateBottomCake(GameController.instance.cakeRotatingSpeed);
+            RotateCakes(GameController.instance.cakeRotatingSpeed);
             GameController.instance.checkCakeRotatingSpeed = 0;
         }
     }
@@ -2286,7 +2286,7 @@ public class GameManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Stops the spin and physics time. Resume restarts the spin with RotateBottomCake, so the
+    /// Stops the spin and physics time. Resume restarts the spin with RotateCakes, so the
     /// cakes restart from their current angle.
     /// </summary>
     public void OnPauseButtonClicked()
@@ -2328,7 +2328,7 @@ public class GameManager : MonoBehaviour
         pauseGUI.SetActive(false);
         SetCurrentPlayerRigidbody(true);
         GameController.instance.gamePaused = false;
-        RotateBottomCake(GameController.instance.cakeRotatingSpeed);
+        RotateCakes(GameController.instance.cakeRotatingSpeed);
         Time.timeScale = 1;
 
         toggleMusic(false);
