@@ -5,7 +5,7 @@ using Xunit;
 public class GameOverTests : GameTest
 {
     [Fact]
-    public void O1_OpeningShowsScoreAndBestThenTheScoopAfterAFreshRunOrTheEndScreenAfterARevive()
+    public void OpeningShowsScoreAndBestThenTheScoopAfterAFreshRunOrTheEndScreenAfterARevive()
     {
         Open();
         PlayerPrefs.SetInt("HighScore", 9);
@@ -34,7 +34,7 @@ public class GameOverTests : GameTest
     }
 
     [Fact]
-    public void O2_CollectSlidesTheScoopOutSavesTheBestAndAddsTheScoreToGoldTwoSecondsLater()
+    public void CollectSlidesTheScoopOutSavesTheBestAndAddsTheScoreToGoldTwoSecondsLater()
     {
         Open();
         PlayerPrefs.SetInt("rewardedGold", 10);
@@ -60,7 +60,7 @@ public class GameOverTests : GameTest
     }
 
     [Fact]
-    public void O3_ReviveForAHundredGoldCarriesTheScoreIntoANewRun()
+    public void ReviveForAHundredGoldCarriesTheScoreIntoANewRun()
     {
         Open();
         PlayerPrefs.SetInt("rewardedGold", 150);
@@ -78,7 +78,7 @@ public class GameOverTests : GameTest
     }
 
     [Fact]
-    public void O4_ReviveByAChartboostOrAdMobVideoCarriesTheScoreIntoANewRun()
+    public void ReviveByAChartboostOrAdMobVideoCarriesTheScoreIntoANewRun()
     {
         foreach (string noFill in new[] { "", "chartboost" })
         {
@@ -97,7 +97,7 @@ public class GameOverTests : GameTest
     }
 
     [Fact]
-    public void O5_ReplayStartsFromZeroAndShowsTheScoopAgainAndHomeOpensTheMenu()
+    public void ReplayStartsFromZeroAndShowsTheScoopAgainAndHomeOpensTheMenu()
     {
         Open();
         PlayerPrefs.SetInt("rewardedGold", 100);

@@ -6,7 +6,7 @@ using Xunit;
 public class GamePlayTests : GameTest
 {
     [Fact]
-    public void G1_ARunShowsOnlyTheCharacterAndStartsOnTheFirstTap()
+    public void ARunShowsOnlyTheCharacterAndStartsOnTheFirstTap()
     {
         Open();
         Play(2);
@@ -28,7 +28,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G2_EachTapGivesTheSameUpwardSpeedAndTheFlapAndTiltsTheCharacter()
+    public void EachTapGivesTheSameUpwardSpeedAndTheFlapAndTiltsTheCharacter()
     {
         Open();
         Play();
@@ -44,7 +44,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G2_NoHopAtTheHeightCapWhilePausedOrAfterTheCrash()
+    public void NoHopAtTheHeightCapWhilePausedOrAfterTheCrash()
     {
         Open();
         Play();
@@ -65,7 +65,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G3_EveryGoalScoresOnceWithItsSoundAndTheFirstRevealsTheHiddenCones()
+    public void EveryGoalScoresOnceWithItsSoundAndTheFirstRevealsTheHiddenCones()
     {
         Open();
         Play();
@@ -81,7 +81,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G4_TheRecolourZoneRecoloursAConeAndAfterFourToSixGoalsMakesARainbow()
+    public void TheRecolourZoneRecoloursAConeAndAfterFourToSixGoalsMakesARainbow()
     {
         Open();
         Play(3);
@@ -104,7 +104,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G5_EachRainbowScoresSwapsTheCharacterAndRestoresAndRecoloursItsSlot()
+    public void EachRainbowScoresSwapsTheCharacterAndRestoresAndRecoloursItsSlot()
     {
         Open();
         Play();
@@ -129,7 +129,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G6_TouchingAClosedBandEndsTheRunAndOpensGameOverOneSecondLater()
+    public void TouchingAClosedBandEndsTheRunAndOpensGameOverOneSecondLater()
     {
         Open();
         Play();
@@ -147,7 +147,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G7_PauseShowsScoreAndBestAndStopsTimeAndMusicUntilResume()
+    public void PauseShowsScoreAndBestAndStopsTimeAndMusicUntilResume()
     {
         Open();
         Play();
@@ -172,7 +172,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G8_TheSoundButtonsSwapAndMuteEveryScene()
+    public void TheSoundButtonsSwapAndMuteEveryScene()
     {
         Open();
         Play();
@@ -193,7 +193,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G9_HomeAndReplayFromPauseOpenTheMenuOrANewRunFromZero()
+    public void HomeAndReplayFromPauseOpenTheMenuOrANewRunFromZero()
     {
         Open();
         Play();
@@ -216,7 +216,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void G10_TheTapTextFadesInFromTransparentToWhite()
+    public void TheTapTextFadesInFromTransparentToWhite()
     {
         Open();
         Play();

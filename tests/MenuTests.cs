@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests : GameTest
 {
     [Fact]
-    public void M1_OpeningShowsGoldPlaysMusicAndCyclesThePreviewFromCharacterOne()
+    public void OpeningShowsGoldPlaysMusicAndCyclesThePreviewFromCharacterOne()
     {
         Open();
         Assert.Equal("0", Text("GoldText"));
@@ -24,7 +24,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M2_PlaySlidesTheMenuOutForOneSecondThenLoadsTheLastShownCharacter()
+    public void PlaySlidesTheMenuOutForOneSecondThenLoadsTheLastShownCharacter()
     {
         Open();
         Run("wait 0.35", "click MainMenu OnClickPlayButton", "wait 0.5");
@@ -38,7 +38,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M3_SetCurrentPlayerStoresItAndMakesItCurrent()
+    public void SetCurrentPlayerStoresItAndMakesItCurrent()
     {
         Open();
         Run("click MainMenu SetCurrentPlayer 3");
@@ -48,7 +48,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M4_RewardedVideoFromChartboostElseAdMobAddsTwentyFiveGold()
+    public void RewardedVideoFromChartboostElseAdMobAddsTwentyFiveGold()
     {
         Open();
         Run("click MainMenu OnClickRewardeVideoButton");
@@ -63,7 +63,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M5_LeaderboardOpensTheAndroidBoardFromMenuAndGameOver()
+    public void LeaderboardOpensTheAndroidBoardFromMenuAndGameOver()
     {
         Open();
         Run("click MainMenu OnLeaderboardButtonClicked");

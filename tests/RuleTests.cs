@@ -4,7 +4,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules the scenes rest on: bands, rainbows, counters, refusals, the best and the ads.
 public class RuleTests : GameTest
 {
     static void CloseAll(GameObject cone)

@@ -7,7 +7,7 @@ using Xunit;
 public class ServicesTests : GameTest
 {
     [Fact]
-    public void S1_AdMobLoadsAtStartReloadsAfterEachCloseAndLogsTheBannerEvents()
+    public void AdMobLoadsAtStartReloadsAfterEachCloseAndLogsTheBannerEvents()
     {
         Open("chartboost");
         Assert.Equal(1, Count("[AdMob] initialised: admob-app-id"));
@@ -24,7 +24,7 @@ public class ServicesTests : GameTest
     }
 
     [Fact]
-    public void S2_ChartboostCachesAtStartShowsOrCachesAgainAndRecachesAClosedVideo()
+    public void ChartboostCachesAtStartShowsOrCachesAgainAndRecachesAClosedVideo()
     {
         Open();
         Run("click Chartboost ShowInterstitialAds", "click Chartboost ShowInterstitialAds");
@@ -38,7 +38,7 @@ public class ServicesTests : GameTest
     }
 
     [Fact]
-    public void S3_FacebookIsInitialisedAtStartThenTheActivationIsSent()
+    public void FacebookIsInitialisedAtStartThenTheActivationIsSent()
     {
         Open();
         int init = Output.IndexOf("[Facebook] SDK initialised");
@@ -47,7 +47,7 @@ public class ServicesTests : GameTest
     }
 
     [Fact]
-    public void S4_PlayGamesSignsInAtStartAndANewBestReachesTheLeaderboard()
+    public void PlayGamesSignsInAtStartAndANewBestReachesTheLeaderboard()
     {
         Open();
         Assert.True(Social.localUser.authenticated);
@@ -59,7 +59,7 @@ public class ServicesTests : GameTest
     }
 
     [Fact]
-    public void S5_GoldBestAndTheCharacterLastFromOneStartToTheNext()
+    public void GoldBestAndTheCharacterLastFromOneStartToTheNext()
     {
         string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         try
